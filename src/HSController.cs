@@ -1,0 +1,492 @@
+using System;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.Networking;
+
+[Serializable]
+public class HSController : MonoBehaviour
+{
+	private string secretKey;
+
+	private string addScoreUrl;
+
+	private string highscoreUrl;
+
+	private string rankscoreUrl;
+
+	private string statUrl;
+
+	private string serverHighScores;
+
+	private string scoreRanking;
+
+	private float areaWidth;
+
+	private float areaHeight;
+
+	private string formName;
+
+	[NonSerialized]
+	public static bool submitted;
+
+	private bool submitting;
+
+	private string textToShow;
+
+	public Texture2D iconSubmit;
+
+	public GUISkin menuSkin;
+
+	private int menuSkinLabelSize;
+
+	private int menuSkinHeadingSize;
+
+	private int menuSkinGameInfoSize;
+
+	private int menuSkinTextAreaLabelSize;
+
+	private int menuSkinRankTextSize;
+
+	private int menuSkinButtonLabelTextSize;
+
+	private float screenPPIMultiplier;
+
+	private float alphaGUI;
+
+	public Texture2D iconRestart;
+
+	public Texture2D iconQuit;
+
+	public Texture2D iconScores;
+
+	public Texture2D iconContinue;
+
+	public Texture2D iconMoreGames;
+
+	public Texture2D iconFacebook;
+
+	private bool showingHighScores;
+
+	private bool menuBGShowing;
+
+	public GameObject menuBack;
+
+	public GameObject menuLeft;
+
+	public GameObject menuRight;
+
+	public GUIText livesText;
+
+	public GUIText scoreText;
+
+	public Texture2D iconAudio;
+
+	public Texture2D iconMute;
+
+	private string playerPrefName;
+
+	private string scoreKey;
+
+	private int newScore;
+
+	private int oldScore;
+
+	[NonSerialized]
+	public static int localTopScore;
+
+	private bool newTopScore;
+
+	private string topScoreText;
+
+	[NonSerialized]
+	public static NetworkReachability internetReachability;
+
+	[NonSerialized]
+	public static bool isConnectedToInternet;
+
+	private Buttons buttons;
+
+	[NonSerialized]
+	public static int wavesPassed;
+
+	public HSController()
+	{
+		this.secretKey = "YOUR_SECRET_KEY";
+		this.statUrl = "http://scores.example/zff_classic_db/savestats.php?";
+		this.formName = string.Empty;
+		this.menuSkinLabelSize = 26;
+		this.menuSkinHeadingSize = 42;
+		this.menuSkinGameInfoSize = 26;
+		this.menuSkinTextAreaLabelSize = 20;
+		this.menuSkinRankTextSize = 30;
+		this.menuSkinButtonLabelTextSize = 24;
+	}
+
+	public virtual global::System.Collections.IEnumerator Start()
+	{
+		showingHighScores = false;
+		menuBGShowing = false;
+		Time.timeScale = 1f;
+		wavesPassed = 0;
+		screenPPIMultiplier = Screen.dpi / 217;
+		if (!(screenPPIMultiplier <= 0))
+		{
+			menuSkin.label.fontSize = (int)((float)menuSkinLabelSize * screenPPIMultiplier);
+			menuSkin.customStyles[0].fontSize = (int)((float)menuSkinHeadingSize * screenPPIMultiplier);
+			menuSkin.customStyles[1].fontSize = (int)((float)menuSkinGameInfoSize * screenPPIMultiplier);
+			menuSkin.customStyles[2].fontSize = (int)((float)menuSkinTextAreaLabelSize * screenPPIMultiplier);
+			menuSkin.customStyles[3].fontSize = (int)((float)menuSkinRankTextSize * screenPPIMultiplier);
+			menuSkin.customStyles[5].fontSize = (int)((float)menuSkinButtonLabelTextSize * screenPPIMultiplier);
+		}
+		else if (Screen.width < 480)
+		{
+			menuSkin.label.fontSize = (int)((float)menuSkinLabelSize * 0.75f);
+			menuSkin.customStyles[0].fontSize = (int)((float)menuSkinHeadingSize * 0.75f);
+			menuSkin.customStyles[1].fontSize = (int)((float)menuSkinGameInfoSize * 0.75f);
+			menuSkin.customStyles[2].fontSize = (int)((float)menuSkinTextAreaLabelSize * 0.75f);
+			menuSkin.customStyles[3].fontSize = (int)((float)menuSkinRankTextSize * 0.75f);
+			menuSkin.customStyles[5].fontSize = (int)((float)menuSkinButtonLabelTextSize * 0.75f);
+		}
+		else if (Screen.width >= 1080)
+		{
+			menuSkin.label.fontSize = (int)((float)menuSkinLabelSize * 1.75f);
+			menuSkin.customStyles[0].fontSize = (int)((float)menuSkinHeadingSize * 1.75f);
+			menuSkin.customStyles[1].fontSize = (int)((float)menuSkinGameInfoSize * 1.75f);
+			menuSkin.customStyles[2].fontSize = (int)((float)menuSkinTextAreaLabelSize * 1.75f);
+			menuSkin.customStyles[3].fontSize = (int)((float)menuSkinRankTextSize * 1.75f);
+			menuSkin.customStyles[5].fontSize = (int)((float)menuSkinButtonLabelTextSize * 1.75f);
+		}
+		else
+		{
+			menuSkin.label.fontSize = menuSkinLabelSize;
+			menuSkin.customStyles[0].fontSize = menuSkinHeadingSize;
+			menuSkin.customStyles[1].fontSize = menuSkinGameInfoSize;
+			menuSkin.customStyles[2].fontSize = menuSkinTextAreaLabelSize;
+			menuSkin.customStyles[3].fontSize = menuSkinRankTextSize;
+			menuSkin.customStyles[5].fontSize = menuSkinButtonLabelTextSize;
+		}
+		buttons = (Buttons)GameObject.Find("ScriptHolder").GetComponent(typeof(Buttons));
+		submitted = false;
+		submitting = false;
+		formName = "Player";
+		yield return null;
+		GetName();
+		isConnectedToInternet = false;
+		CheckInternetConnection();
+		yield break;
+	}
+
+	public static void CheckInternetConnection()
+	{
+		if (Application.internetReachability == NetworkReachability.ReachableViaLocalAreaNetwork || Application.internetReachability == NetworkReachability.ReachableViaCarrierDataNetwork)
+		{
+			isConnectedToInternet = true;
+		}
+	}
+
+	public virtual void GetName()
+	{
+		if (PlayerPrefs.HasKey("highscorename"))
+		{
+			playerPrefName = PlayerPrefs.GetString("highscorename");
+			formName = playerPrefName;
+		}
+	}
+
+	public virtual void SetName()
+	{
+		PlayerPrefs.SetString("highscorename", formName);
+		PlayerPrefs.Save();
+	}
+
+	public virtual global::System.Collections.IEnumerator postScore(string name, int score)
+	{
+		string hash = md5functions.Md5Sum(RuntimeServices.op_Addition(RuntimeServices.op_Addition(name, score), secretKey));
+		string highscore_url = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(addScoreUrl, "name="), WWW.EscapeURL(name)), "&score="), score), "&hash="), hash);
+		WWW hs_post = new WWW(highscore_url);
+		yield return hs_post;
+		if (!string.IsNullOrEmpty(hs_post.error))
+		{
+			print(RuntimeServices.op_Addition("There was an error posting your high score:\n ", hs_post.error));
+			submitting = false;
+			textToShow = "Sorry, there was an error posting your high score\n\n The server may be down\n Please try again later";
+		}
+		else
+		{
+			submitted = true;
+			scoreRanking = "SUBMITTED, GETTING RANK";
+			SetName();
+			StartCoroutine(getScores());
+		}
+		yield break;
+	}
+
+	public virtual global::System.Collections.IEnumerator getScores()
+	{
+		serverHighScores = "Loading high scores";
+		WWW hs_get = new WWW(highscoreUrl);
+		yield return hs_get;
+		if (!string.IsNullOrEmpty(hs_get.error))
+		{
+			print(RuntimeServices.op_Addition("There was an error getting the high score:\n ", hs_get.error));
+			textToShow = "Sorry, there appears to be a network error \n\n The server may be down\n Please try again later";
+			serverHighScores = textToShow;
+		}
+		else
+		{
+			serverHighScores = hs_get.text;
+		}
+		yield return null;
+		scoreRanking = "SUBMITTED, GETTING RANK";
+		yield return null;
+		StartCoroutine(getRank(formName));
+		yield break;
+	}
+
+	public virtual global::System.Collections.IEnumerator getRank(string name)
+	{
+		string rankscore_url = RuntimeServices.op_Addition(RuntimeServices.op_Addition(rankscoreUrl, "name="), name);
+		WWW hs_get = new WWW(rankscore_url);
+		yield return hs_get;
+		if (!string.IsNullOrEmpty(hs_get.error))
+		{
+			textToShow = "Sorry, there was an error retrieving your rank\n\n The server may be down\n Please try again later";
+			scoreRanking = textToShow;
+		}
+		else
+		{
+			scoreRanking = hs_get.text;
+		}
+		yield break;
+	}
+
+	public virtual void OnGUI()
+	{
+		bool flag = true;
+		GUI.skin = menuSkin;
+		if (Humans.gameOver == flag)
+		{
+			if (!menuBGShowing)
+			{
+				if (Buttons.gameType == "GAME A")
+				{
+					scoreKey = "classic-highscore-a";
+				}
+				else if (Buttons.gameType == "GAME B")
+				{
+					scoreKey = "classic-highscore-b";
+				}
+				AddScore(ScoreBoard.score);
+				ShowMenuBG();
+			}
+			if (!showingHighScores)
+			{
+				GUI.Label(new Rect((float)(Screen.width * 0), Screen.height * 0.07f, (float)(Screen.width * 1), Screen.height * 0.1f), "GAME OVER", "Heading");
+				GUI.Label(new Rect(Screen.width * 0.1f, Screen.height * 0.35f, Screen.width * 0.4f, Screen.height * 0.6f), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Buttons.gameType, "\n\nYOUR SCORE: "), ScoreBoard.score), "\n\n"), topScoreText), "\n\nWAVES SURVIVED: "), wavesPassed), "Game Info");
+				if (GUI.Button(new Rect(Screen.width * 0.62f, Screen.height * 0.575f, Screen.width * 0.25f, Screen.height * 0.1f), "RETRY", "Button Label"))
+				{
+					buttons.ResetGame();
+				}
+				if (GUI.Button(new Rect(Screen.width * 0.62f, Screen.height * 0.76f, Screen.width * 0.25f, Screen.height * 0.1f), "MAIN MENU", "Button Label"))
+				{
+					SceneManager.LoadScene(0);
+				}
+			}
+			if (GUI.Button(new Rect(Screen.width * 0.875f, Screen.height * 0.5f, Screen.height * 0.175f, Screen.height * 0.175f), iconRestart, "label"))
+			{
+				buttons.ResetGame();
+			}
+			if (GUI.Button(new Rect(Screen.width * 0.875f, Screen.height * 0.7f, Screen.height * 0.175f, Screen.height * 0.175f), iconQuit, "label"))
+			{
+				SceneManager.LoadScene(0);
+			}
+			if (showingHighScores)
+			{
+				GUI.Label(new Rect((float)(Screen.width * 0), Screen.height * 0.07f, (float)(Screen.width * 1), Screen.height * 0.1f), RuntimeServices.op_Addition("TOP 10 - ", Buttons.gameType), "Heading");
+			}
+			if (showingHighScores == flag && !isConnectedToInternet)
+			{
+				GUI.Label(new Rect((float)0, Screen.height * 0.13f, Screen.width * 0.8f, Screen.height * 0.1f), " ");
+				GUI.Label(new Rect(Screen.width * 0.1f, Screen.height * 0.3f, Screen.width * 0.4f, Screen.height * 0.6f), "You aren't connected to the internet...\n\n Please check your connection,\n then hit the highscore button to try again", "Text Area Label");
+			}
+			if (showingHighScores == flag && !submitted && isConnectedToInternet)
+			{
+				if (!submitting)
+				{
+					GUI.Label(new Rect(Screen.width * 0.1f, Screen.height * 0.91f, Screen.width * 0.35f, Screen.height * 0.09f), RuntimeServices.op_Addition("SCORE: ", ScoreBoard.score));
+					GUI.Label(new Rect(Screen.width * 0.35f, Screen.height * 0.91f, Screen.width * 0.2f, Screen.height * 0.09f), "NAME:");
+					formName = GUI.TextField(new Rect(Screen.width * 0.48f, Screen.height * 0.91f, Screen.width * 0.27f, Screen.height * 0.07f), formName, 15);
+					formName = System.Text.RegularExpressions.Regex.Replace(formName, "[^a-zA-Z0-9]", string.Empty);
+					if (GUI.Button(new Rect(Screen.width * 0.76f, Screen.height * 0.9f, Screen.height * 0.09f, Screen.height * 0.09f), iconSubmit, "label"))
+					{
+						StartCoroutine(postScore(formName, ScoreBoard.score));
+						SetName();
+						submitting = true;
+					}
+				}
+				else
+				{
+					GUI.Label(new Rect((float)(Screen.width * 0), Screen.height * 0.91f, (float)(Screen.width * 1), Screen.height * 0.1f), "PLEASE WAIT", "Rank Text");
+				}
+				GUI.Label(new Rect(Screen.width * 0.1f, Screen.height * 0.3f, Screen.width * 0.4f, Screen.height * 0.6f), serverHighScores, "Text Area Label");
+			}
+			if (submitted == flag)
+			{
+				GUI.Label(new Rect((float)(Screen.width * 0), Screen.height * 0.91f, (float)(Screen.width * 1), Screen.height * 0.1f), scoreRanking, "Rank Text");
+				GUI.Label(new Rect(Screen.width * 0.1f, Screen.height * 0.3f, Screen.width * 0.4f, Screen.height * 0.6f), serverHighScores, "Text Area Label");
+			}
+		}
+		if (!Humans.gameOver && Buttons.isPaused)
+		{
+			GUI.Label(new Rect((float)(Screen.width * 0), Screen.height * 0.07f, (float)(Screen.width * 1), Screen.height * 0.1f), "PAUSED", "Heading");
+			if (GUI.Button(new Rect(Screen.width * 0.2f, Screen.height * 0.355f, Screen.width * 0.2f, Screen.height * 0.1f), "LIKE US ON FACEBOOK", "Button Label"))
+			{
+				Application.OpenURL("https://www.facebook.com/samplearcadeteam");
+			}
+			if (GUI.Button(new Rect(Screen.width * 0.2f, Screen.height * 0.55f, Screen.width * 0.2f, Screen.height * 0.1f), "MORE GAMES", "Button Label"))
+			{
+				Application.OpenURL("https://play.google.com/store/apps/developer?id=Sample+Arcade+Team");
+			}
+			if (GUI.Button(new Rect(Screen.width * 0.67f, Screen.height * 0.39f, Screen.width * 0.2f, Screen.height * 0.1f), "CONTINUE", "Button Label"))
+			{
+				Buttons.isPaused = false;
+				Time.timeScale = 1f;
+				HideMenuBG();
+			}
+			if (GUI.Button(new Rect(Screen.width * 0.67f, Screen.height * 0.575f, Screen.width * 0.2f, Screen.height * 0.1f), "RETRY", "Button Label"))
+			{
+				buttons.ResetGame();
+			}
+			if (GUI.Button(new Rect(Screen.width * 0.67f, Screen.height * 0.76f, Screen.width * 0.2f, Screen.height * 0.1f), "MAIN MENU", "Button Label"))
+			{
+				SceneManager.LoadScene(0);
+			}
+			if (GUI.Button(new Rect(Screen.width * 0.05f, Screen.height * 0.3f, Screen.height * 0.175f, Screen.height * 0.175f), iconFacebook, "label"))
+			{
+				Application.OpenURL("https://www.facebook.com/samplearcadeteam");
+			}
+			if (GUI.Button(new Rect(Screen.width * 0.05f, Screen.height * 0.5f, Screen.height * 0.175f, Screen.height * 0.175f), iconMoreGames, "label"))
+			{
+				Application.OpenURL("https://play.google.com/store/apps/developer?id=Sample+Arcade+Team");
+			}
+			if (GUI.Button(new Rect(Screen.width * 0.875f, Screen.height * 0.3f, Screen.height * 0.175f, Screen.height * 0.175f), iconContinue, "label"))
+			{
+				Buttons.isPaused = false;
+				Time.timeScale = 1f;
+				HideMenuBG();
+			}
+			if (GUI.Button(new Rect(Screen.width * 0.875f, Screen.height * 0.5f, Screen.height * 0.175f, Screen.height * 0.175f), iconRestart, "label"))
+			{
+				buttons.ResetGame();
+			}
+			if (GUI.Button(new Rect(Screen.width * 0.875f, Screen.height * 0.7f, Screen.height * 0.175f, Screen.height * 0.175f), iconQuit, "label"))
+			{
+				SceneManager.LoadScene(0);
+			}
+		}
+		if ((Humans.gameOver || Buttons.isPaused) && !SoundController.muted)
+		{
+			if (GUI.Button(new Rect(Screen.width * 0.9f, Screen.height * 0.05f, Screen.width * 0.075f, Screen.width * 0.075f), iconMute, "label"))
+			{
+				SoundController.muteAudio();
+			}
+		}
+		else if ((Humans.gameOver || Buttons.isPaused) && GUI.Button(new Rect(Screen.width * 0.9f, Screen.height * 0.05f, Screen.width * 0.075f, Screen.width * 0.075f), iconAudio, "label"))
+		{
+			SoundController.unmuteAudio();
+		}
+	}
+
+	public virtual void ShowMenuBG()
+	{
+		menuBack.GetComponent<Renderer>().enabled = true;
+		menuLeft.GetComponent<Renderer>().enabled = true;
+		menuRight.GetComponent<Renderer>().enabled = true;
+		livesText.GetComponent<GUIText>().enabled = false;
+		scoreText.GetComponent<GUIText>().enabled = false;
+		menuBGShowing = true;
+		return;
+	}
+
+	public virtual void HideMenuBG()
+	{
+		menuBack.GetComponent<Renderer>().enabled = false;
+		menuLeft.GetComponent<Renderer>().enabled = false;
+		menuRight.GetComponent<Renderer>().enabled = false;
+		livesText.GetComponent<GUIText>().enabled = true;
+		scoreText.GetComponent<GUIText>().enabled = true;
+		menuBGShowing = false;
+		return;
+	}
+
+	public virtual void AddScore(int score)
+	{
+		if (PlayerPrefs.GetInt(scoreKey) < score)
+		{
+			newTopScore = true;
+		}
+		newScore = score;
+		if (PlayerPrefs.HasKey(scoreKey))
+		{
+			if (PlayerPrefs.GetInt(scoreKey) < newScore)
+			{
+				PlayerPrefs.SetInt(scoreKey, newScore);
+			}
+		}
+		else
+		{
+			PlayerPrefs.SetInt(scoreKey, newScore);
+			newScore = 0;
+		}
+		UpdateHScore();
+	}
+
+	public virtual void UpdateHScore()
+	{
+		localTopScore = PlayerPrefs.GetInt(scoreKey);
+		if (newTopScore)
+		{
+			topScoreText = RuntimeServices.op_Addition("YOUR NEW BEST : ", localTopScore.ToString());
+		}
+		else
+		{
+			topScoreText = RuntimeServices.op_Addition("YOUR BEST : ", localTopScore.ToString());
+		}
+		newTopScore = false;
+	}
+
+	public virtual global::System.Collections.IEnumerator UploadStats()
+	{
+		string name = formName;
+		int score = ScoreBoard.score;
+		string hash = md5functions.Md5Sum(RuntimeServices.op_Addition(RuntimeServices.op_Addition(name, score), secretKey));
+		string gameTypeForDB = null;
+		if (Buttons.gameType == "GAME A")
+		{
+			gameTypeForDB = "A";
+		}
+		else if (Buttons.gameType == "GAME B")
+		{
+			gameTypeForDB = "B";
+		}
+		string stat_url = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(statUrl, "name="), WWW.EscapeURL(name)), "&score="), score), "&top="), localTopScore), "&waves="), wavesPassed), "&gametype="), gameTypeForDB), "&hash="), hash);
+		print(stat_url);
+		WWW hs_post = new WWW(stat_url);
+		yield return hs_post;
+		if (!string.IsNullOrEmpty(hs_post.error))
+		{
+			print(RuntimeServices.op_Addition("There was an error posting your stats:\n ", hs_post.error));
+		}
+		else
+		{
+			print("SUCCESS");
+		}
+		yield break;
+	}
+
+	public virtual void Main()
+	{
+	}
+}
