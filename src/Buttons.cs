@@ -206,9 +206,9 @@ public class Buttons : MonoBehaviour {
 	public void StartGameAll () {
 		AudioSource.PlayClipAtPoint(startUp, transform.position);
 
-		ScoreBoard.lives = 3;
-		ScoreBoard.score = 0;
-		ScoreBoard.amount = 0;
+		Scoreboard.lives = 3;
+		Scoreboard.score = 0;
+		Scoreboard.amount = 0;
 		Humans.gameSpeed = 0;
 		Humans.playerDead = false;
 		gameStarted = true;

@@ -53,7 +53,7 @@ public class GUIController : MonoBehaviour
 	public Texture2D iconMute;
 	
 	private string playerPrefName;
-	private string scoreKey;
+	private string scoreKey = "arcade-highscore";
 	private int newScore;
 	private int oldScore;
 	public static int localTopScore;

@@ -278,13 +278,13 @@ public class HSController : MonoBehaviour
 				{
 					scoreKey = "classic-highscore-b";
 				}
-				AddScore(ScoreBoard.score);
+				AddScore(Scoreboard.score);
 				ShowMenuBG();
 			}
 			if (!showingHighScores)
 			{
 				GUI.Label(new Rect((float)(Screen.width * 0), Screen.height * 0.07f, (float)(Screen.width * 1), Screen.height * 0.1f), "GAME OVER", "Heading");
-				GUI.Label(new Rect(Screen.width * 0.1f, Screen.height * 0.35f, Screen.width * 0.4f, Screen.height * 0.6f), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Buttons.gameType, "\n\nYOUR SCORE: "), ScoreBoard.score), "\n\n"), topScoreText), "\n\nWAVES SURVIVED: "), wavesPassed), "Game Info");
+				GUI.Label(new Rect(Screen.width * 0.1f, Screen.height * 0.35f, Screen.width * 0.4f, Screen.height * 0.6f), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Buttons.gameType, "\n\nYOUR SCORE: "), Scoreboard.score), "\n\n"), topScoreText), "\n\nWAVES SURVIVED: "), wavesPassed), "Game Info");
 				if (GUI.Button(new Rect(Screen.width * 0.62f, Screen.height * 0.575f, Screen.width * 0.25f, Screen.height * 0.1f), "RETRY", "Button Label"))
 				{
 					buttons.ResetGame();
@@ -315,13 +315,13 @@ public class HSController : MonoBehaviour
 			{
 				if (!submitting)
 				{
-					GUI.Label(new Rect(Screen.width * 0.1f, Screen.height * 0.91f, Screen.width * 0.35f, Screen.height * 0.09f), RuntimeServices.op_Addition("SCORE: ", ScoreBoard.score));
+					GUI.Label(new Rect(Screen.width * 0.1f, Screen.height * 0.91f, Screen.width * 0.35f, Screen.height * 0.09f), RuntimeServices.op_Addition("SCORE: ", Scoreboard.score));
 					GUI.Label(new Rect(Screen.width * 0.35f, Screen.height * 0.91f, Screen.width * 0.2f, Screen.height * 0.09f), "NAME:");
 					formName = GUI.TextField(new Rect(Screen.width * 0.48f, Screen.height * 0.91f, Screen.width * 0.27f, Screen.height * 0.07f), formName, 15);
 					formName = System.Text.RegularExpressions.Regex.Replace(formName, "[^a-zA-Z0-9]", string.Empty);
 					if (GUI.Button(new Rect(Screen.width * 0.76f, Screen.height * 0.9f, Screen.height * 0.09f, Screen.height * 0.09f), iconSubmit, "label"))
 					{
-						StartCoroutine(postScore(formName, ScoreBoard.score));
+						StartCoroutine(postScore(formName, Scoreboard.score));
 						SetName();
 						submitting = true;
 					}
@@ -460,7 +460,7 @@ public class HSController : MonoBehaviour
 	public virtual global::System.Collections.IEnumerator UploadStats()
 	{
 		string name = formName;
-		int score = ScoreBoard.score;
+		int score = Scoreboard.score;
 		string hash = md5functions.Md5Sum(RuntimeServices.op_Addition(RuntimeServices.op_Addition(name, score), secretKey));
 		string gameTypeForDB = null;
 		if (Buttons.gameType == "GAME A")

@@ -65,7 +65,7 @@ public class Human : MonoBehaviour
 
 	public virtual void OnTriggerEnter( Collider other)
 	{
-		// Once shot the human ignores further triggers, so it cannot also be eaten, counted as
+		// Once shot or eaten the human ignores further triggers, so it cannot also be eaten, counted as
 		// escaped, or shot twice.
 		if (!deadHuman)
 		{
@@ -81,7 +81,8 @@ public class Human : MonoBehaviour
 					hitHuman();
 
 					// The two-second delay lets the death animation and blood show before removal;
-					// deadHuman stays false during it.
+					// marked dead, it is not counted at the catcher or eaten again meanwhile.
+					deadHuman = true;
 					Destroy(transform.parent.gameObject, 2); //destroys the human's parent
 
 

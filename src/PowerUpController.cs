@@ -189,9 +189,8 @@ public class PowerUpController : MonoBehaviour
 
 		if (( runerCountStartTime + runerCountDuration ) <= Time.time)
 		{
-			// CancelInvoke with no name stops every pending Invoke on this component, including a
-			// pending allowPowerups or removeRunnerPowerUp.
-			CancelInvoke();
+			// Stops the countdown alone; a pending removeRunnerPowerUp or allowPowerups still runs.
+			CancelInvoke("RunnerCountdown");
 			print("cancelled");
 		}
 		else

@@ -10,6 +10,13 @@ public class Scoreboard : MonoBehaviour
 	[NonSerialized]
 	public static int score;
 
+	// The classic mode's lives, and the humans through in its current wave.
+	[NonSerialized]
+	public static int lives;
+
+	[NonSerialized]
+	public static int amount;
+
 
 	// Use this for initialization
 	public virtual void Start()

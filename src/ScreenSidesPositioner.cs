@@ -13,9 +13,9 @@ public class ScreenSidesPositioner : MonoBehaviour {
 		if( screenLeft ) {
 			// aspect × orthographicSize is half the visible width in world units, so the object
 			// lands on the screen edge and xOffset shifts it from there.
-			position.x = mainCamera.aspect * mainCamera.orthographicSize + xOffset;
-		} else {
 			position.x = -mainCamera.aspect * mainCamera.orthographicSize + xOffset;
+		} else {
+			position.x = mainCamera.aspect * mainCamera.orthographicSize + xOffset;
 		}
 		
 		transform.position = position;

@@ -3,7 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class SoundController : MonoBehaviour {
 	public static bool muted;
-	public static string mutedKey;
+	public static string mutedKey = "muted";
 
 	public virtual void Start () {
 		// The controller persists across scene loads so the mute state carries into game scenes.
