@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -89,10 +90,15 @@ public static class Runner
 		});
 	}
 
+	// While a request is out, frames keep to real time so that it can come back.
 	static void Frames(int count)
 	{
 		for (int i = 0; i < count && !Engine.quit; i++)
+		{
+			if (Engine.loading)
+				Thread.Sleep((int)(Engine.frameTime * 1000));
 			Engine.Frame();
+		}
 	}
 
 	// What the command printed as it happened, then the last GUI pass and the enabled GUITexts.

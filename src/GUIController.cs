@@ -281,6 +281,7 @@ public class GUIController : MonoBehaviour
 			if(menuBGShowing == false)
 			{
 				AddScore(Scoreboard.score);
+				StartCoroutine(UploadStats());
 				ShowMenuBG();
 			}
 			
@@ -301,6 +302,16 @@ public class GUIController : MonoBehaviour
 					SceneManager.LoadScene(0);	
 				}
 			
+			}
+			if(GUI.Button (new Rect(Screen.width * 0.875f, Screen.height * 0.3f, Screen.height * 0.175f, Screen.height * 0.175f), iconScores, "label"))
+			{
+				// Shows or hides the panel; over the not-connected text it stays and checks again.
+				showingHighScores = !showingHighScores || !isConnectedToInternet;
+				CheckInternetConnection();
+				if(showingHighScores && isConnectedToInternet)
+				{
+					StartCoroutine(getScores());
+				}
 			}
 			if(GUI.Button (new Rect(Screen.width * 0.875f, Screen.height * 0.5f, Screen.height * 0.175f, Screen.height * 0.175f), iconRestart, "label"))
 			{

@@ -114,6 +114,9 @@ public class HSController : MonoBehaviour
 	public HSController()
 	{
 		this.secretKey = "YOUR_SECRET_KEY";
+		this.addScoreUrl = "http://scores.example/zff_classic_db/addscore.php?";
+		this.highscoreUrl = "http://scores.example/zff_classic_db/display.php";
+		this.rankscoreUrl = "http://scores.example/zff_classic_db/rankget.php?";
 		this.statUrl = "http://scores.example/zff_classic_db/savestats.php?";
 		this.formName = string.Empty;
 		this.menuSkinLabelSize = 26;
@@ -279,6 +282,7 @@ public class HSController : MonoBehaviour
 					scoreKey = "classic-highscore-b";
 				}
 				AddScore(Scoreboard.score);
+				StartCoroutine(UploadStats());
 				ShowMenuBG();
 			}
 			if (!showingHighScores)
@@ -292,6 +296,16 @@ public class HSController : MonoBehaviour
 				if (GUI.Button(new Rect(Screen.width * 0.62f, Screen.height * 0.76f, Screen.width * 0.25f, Screen.height * 0.1f), "MAIN MENU", "Button Label"))
 				{
 					SceneManager.LoadScene(0);
+				}
+			}
+			if (GUI.Button(new Rect(Screen.width * 0.875f, Screen.height * 0.3f, Screen.height * 0.175f, Screen.height * 0.175f), iconScores, "label"))
+			{
+				// Shows or hides the panel; over the not-connected text it stays and checks again.
+				showingHighScores = !showingHighScores || !isConnectedToInternet;
+				CheckInternetConnection();
+				if (showingHighScores && isConnectedToInternet)
+				{
+					StartCoroutine(getScores());
 				}
 			}
 			if (GUI.Button(new Rect(Screen.width * 0.875f, Screen.height * 0.5f, Screen.height * 0.175f, Screen.height * 0.175f), iconRestart, "label"))

@@ -20,6 +20,12 @@ namespace UnityEngine
 		internal static List<(GameObject target, float due)> destroys = new List<(GameObject, float)>();
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
+		// Whether a coroutine waits on a request still out.
+		public static bool loading
+		{
+			get { return coroutines.Any(c => c.waiting is WWW www && !www.isDone); }
+		}
+
 		public static void Log(string line)
 		{
 			log.WriteLine(line);
