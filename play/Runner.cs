@@ -64,11 +64,10 @@ public static class Runner
 				Engine.Frame();
 				if (!GUI.clicked)
 					Engine.Log("no button " + content);
-				Engine.Frame();
 				break;
 			case "type":
 				GUI.typed = rest;
-				Frames(2);
+				Engine.Frame();
 				break;
 			case "key":
 				Input.keysUp.Add(Enum.Parse<KeyCode>(words[1]));

@@ -100,14 +100,19 @@ namespace UnityEngine
 				body.transform.position = body.transform.position + body.velocity * Time.deltaTime;
 			Triggers();
 			Destroys();
-			GUI.Begin();
-			foreach (MonoBehaviour s in Live<MonoBehaviour>().Where(s => s.started && Alive(s)))
+			// A click or typing is an event pass of its own, then the repaint pass draws.
+			GUI.clicked = false;
+			for (int pass = GUI.click != null || GUI.typed != null ? 0 : 1; pass < 2; pass++)
 			{
-				GUI.skin = null;
-				GUI.color = Color.white;
-				Send(s, "OnGUI");
+				GUI.Begin();
+				foreach (MonoBehaviour s in Live<MonoBehaviour>().Where(s => s.started && Alive(s)))
+				{
+					GUI.skin = null;
+					GUI.color = Color.white;
+					Send(s, "OnGUI");
+				}
+				GUI.End();
 			}
-			GUI.End();
 			Destroys();
 			Input.ResetInputAxes();
 			SceneManagement.SceneManager.Load();

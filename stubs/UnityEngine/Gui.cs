@@ -46,7 +46,6 @@ namespace UnityEngine
 		{
 			pass = new List<string>();
 			seen = 0;
-			clicked = false;
 		}
 
 		internal static void End()
