@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -17,6 +18,12 @@ public static class Play
 {
 	public static readonly ScoreServer server = new ScoreServer { log = new StringWriter() };
 	public static readonly string proxy = "http://127.0.0.1:" + server.Start(0);
+
+	// Threads enough at once for the game's requests and the server's answers.
+	static Play()
+	{
+		ThreadPool.SetMinThreads(8, 8);
+	}
 
 	// A new start, with prefs of its own unless it keeps the last start's.
 	public static string Start(bool keepPrefs = false)
