@@ -89,6 +89,8 @@ namespace UnityEngine
 			coroutines.RemoveAll(c => c.done);
 			foreach (Invocation i in invokes.Where(i => i.due <= Time.time).ToList())
 			{
+				if (!invokes.Contains(i))
+					continue;
 				if (i.repeat > 0)
 					i.due += i.repeat;
 				else
