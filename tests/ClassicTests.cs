@@ -41,6 +41,7 @@ public class ClassicTests
 		Run("click btnGame 2");
 		Assert.Equal("GAME B", Buttons.gameType);
 		Assert.Equal(0.5f, Humans.speedMultiplier);
+		Assert.Contains("scene 2", Run("click btnReset"));
 	}
 
 	[Fact]
