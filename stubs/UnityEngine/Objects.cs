@@ -341,10 +341,10 @@ namespace UnityEngine
 	{
 		public Vector3 size = new Vector3(1, 1, 1);
 
-		internal bool Contains(Vector3 p, float margin)
+		internal bool Contains(Vector3 p)
 		{
 			Vector3 c = transform.position;
-			return Math.Abs(p.x - c.x) <= size.x / 2 + margin && Math.Abs(p.y - c.y) <= size.y / 2 + margin && Math.Abs(p.z - c.z) <= size.z / 2 + margin;
+			return Math.Abs(p.x - c.x) <= size.x / 2 && Math.Abs(p.y - c.y) <= size.y / 2 && Math.Abs(p.z - c.z) <= size.z / 2;
 		}
 
 		internal bool Overlaps(BoxCollider other)
@@ -378,7 +378,7 @@ namespace UnityEngine
 
 		public Ray ScreenPointToRay(Vector3 position)
 		{
-			return new Ray { origin = ScreenToWorldPoint(new Vector3(position.x, position.y, nearClipPlane)), direction = new Vector3(0, 0, 1) };
+			return new Ray { origin = ScreenToWorldPoint(new Vector3(position.x, position.y, nearClipPlane)) };
 		}
 	}
 
@@ -393,10 +393,10 @@ namespace UnityEngine
 			{
 				float distance = box.transform.position.z - box.size.z / 2 - ray.origin.z;
 				Vector3 p = new Vector3(ray.origin.x, ray.origin.y, box.transform.position.z);
-				if ((layerMask & 1 << box.gameObject.layer) != 0 && box.Contains(p, 0) && distance <= maxDistance && distance < nearest)
+				if ((layerMask & 1 << box.gameObject.layer) != 0 && box.Contains(p) && distance <= maxDistance && distance < nearest)
 				{
 					nearest = distance;
-					hitInfo = new RaycastHit { collider = box, point = p };
+					hitInfo = new RaycastHit { collider = box };
 				}
 			}
 			return hitInfo.collider != null;
