@@ -78,6 +78,10 @@ public static class Runner
 					Input.touches.Add(new Touch { phase = Enum.Parse<TouchPhase>(words[i]), position = new Vector2(float.Parse(words[i + 1], CultureInfo.InvariantCulture), float.Parse(words[i + 2], CultureInfo.InvariantCulture)) });
 				Engine.Frame();
 				break;
+			case "network":
+				Application.internetReachability = rest == "off" ? NetworkReachability.NotReachable : NetworkReachability.ReachableViaLocalAreaNetwork;
+				Engine.Frame();
+				break;
 			case "objects":
 				foreach (GameObject go in Engine.objects.Where(go => !go.destroyed))
 					Engine.Log(go.name + " " + go.transform.position);

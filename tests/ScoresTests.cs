@@ -57,7 +57,7 @@ public class ScoresTests
 		Start();
 		ClassicOver(NetworkReachability.NotReachable);
 		Assert.Contains("label You aren't connected to the internet...", Run("click iconScores"));
-		Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+		Run("network on");
 		string shown = Run("click iconScores", "wait 2");
 		Assert.DoesNotContain("connected", shown);
 		Assert.Contains("field Player", shown);

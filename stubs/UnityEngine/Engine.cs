@@ -71,12 +71,7 @@ namespace UnityEngine
 			Time.deltaTime = frameTime * Time.timeScale;
 			Time.time += Time.deltaTime;
 			List<MonoBehaviour> scripts = Live<MonoBehaviour>().ToList();
-			foreach (MonoBehaviour s in scripts.Where(s => !s.started && Alive(s)))
-			{
-				s.started = true;
-				if (Send(s, "Start") is IEnumerator routine)
-					s.StartCoroutine(routine);
-			}
+			Starts();
 			foreach (MonoBehaviour s in scripts.Where(s => s.started && Alive(s)))
 				Send(s, "Update");
 			foreach (Coroutine c in coroutines.ToList())
@@ -98,6 +93,8 @@ namespace UnityEngine
 				if (!i.owner.gameObject.destroyed)
 					Send(i.owner, i.method);
 			}
+			// What this frame made starts before its first physics step.
+			Starts();
 			foreach (Rigidbody body in Live<Rigidbody>())
 				body.transform.position = body.transform.position + body.velocity * Time.deltaTime;
 			Triggers();
@@ -118,6 +115,16 @@ namespace UnityEngine
 			Destroys();
 			Input.ResetInputAxes();
 			SceneManagement.SceneManager.Load();
+		}
+
+		static void Starts()
+		{
+			foreach (MonoBehaviour s in Live<MonoBehaviour>().Where(s => !s.started && Alive(s)))
+			{
+				s.started = true;
+				if (Send(s, "Start") is IEnumerator routine)
+					s.StartCoroutine(routine);
+			}
 		}
 
 		// OnTriggerEnter goes to the scripts on both sides when two boxes begin to overlap.

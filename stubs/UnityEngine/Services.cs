@@ -49,7 +49,7 @@ namespace UnityEngine
 	{
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
 		{
-			Engine.Log("sound " + clip?.name);
+			Engine.Log("sound " + clip?.name + (AudioListener.volume == 0 ? " (volume 0)" : ""));
 		}
 	}
 
