@@ -115,17 +115,17 @@ public class Human : MonoBehaviour
 						Scoreboard.sb.addScore(150);
 						// Power-ups are coroutines on the controller, so they keep running after
 						// this human is destroyed.
-						StartCoroutine(powerUpController.hitRunner());
+						powerUpController.StartCoroutine(powerUpController.hitRunner());
 					}
 					else if (humanType == "Policeman")
 					{
 						Scoreboard.sb.addScore(150);
-						StartCoroutine(powerUpController.hitPoliceman());
+						powerUpController.StartCoroutine(powerUpController.hitPoliceman());
 					}
 					else if (humanType == "Fireman")
 					{
 						Scoreboard.sb.addScore(150);
-						StartCoroutine(powerUpController.hitFireman());
+						powerUpController.StartCoroutine(powerUpController.hitFireman());
 					}
 				}
 

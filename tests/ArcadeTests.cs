@@ -86,6 +86,13 @@ public class ArcadeTests
 		Run("wait 30.5");
 		Assert.False(PowerUpController.tooSoonForPowerUp);
 		Assert.Contains(Enumerable.Range(0, 200).Select(i => createHumans.pickHuman()), h => h == createHumans.runnerHuman);
+
+		// A human that runs into the eaten runner removes it at once; its power-up still comes.
+		Place("Runner", 3, 0);
+		Run("frames 1");
+		Place("Basic", 4.05f, 0);
+		Assert.Contains("Destroyed self", Run("wait 0.5"));
+		Assert.True(PowerUpController.runnerPowerUpActive);
 	}
 
 	[Fact]
