@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.Networking;
@@ -206,13 +204,13 @@ public class HSController : MonoBehaviour
 
 	public virtual global::System.Collections.IEnumerator postScore(string name, int score)
 	{
-		string hash = md5functions.Md5Sum(RuntimeServices.op_Addition(RuntimeServices.op_Addition(name, score), secretKey));
-		string highscore_url = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(addScoreUrl, "name="), WWW.EscapeURL(name)), "&score="), score), "&hash="), hash);
+		string hash = md5functions.Md5Sum(name + score + secretKey);
+		string highscore_url = addScoreUrl + "name=" + WWW.EscapeURL(name) + "&score=" + score + "&hash=" + hash;
 		WWW hs_post = new WWW(highscore_url);
 		yield return hs_post;
 		if (!string.IsNullOrEmpty(hs_post.error))
 		{
-			print(RuntimeServices.op_Addition("There was an error posting your high score:\n ", hs_post.error));
+			print("There was an error posting your high score:\n " + hs_post.error);
 			submitting = false;
 			textToShow = "Sorry, there was an error posting your high score\n\n The server may be down\n Please try again later";
 		}
@@ -233,7 +231,7 @@ public class HSController : MonoBehaviour
 		yield return hs_get;
 		if (!string.IsNullOrEmpty(hs_get.error))
 		{
-			print(RuntimeServices.op_Addition("There was an error getting the high score:\n ", hs_get.error));
+			print("There was an error getting the high score:\n " + hs_get.error);
 			textToShow = "Sorry, there appears to be a network error \n\n The server may be down\n Please try again later";
 			serverHighScores = textToShow;
 		}
@@ -250,7 +248,7 @@ public class HSController : MonoBehaviour
 
 	public virtual global::System.Collections.IEnumerator getRank(string name)
 	{
-		string rankscore_url = RuntimeServices.op_Addition(RuntimeServices.op_Addition(rankscoreUrl, "name="), name);
+		string rankscore_url = rankscoreUrl + "name=" + name;
 		WWW hs_get = new WWW(rankscore_url);
 		yield return hs_get;
 		if (!string.IsNullOrEmpty(hs_get.error))
@@ -288,7 +286,7 @@ public class HSController : MonoBehaviour
 			if (!showingHighScores)
 			{
 				GUI.Label(new Rect((float)(Screen.width * 0), Screen.height * 0.07f, (float)(Screen.width * 1), Screen.height * 0.1f), "GAME OVER", "Heading");
-				GUI.Label(new Rect(Screen.width * 0.1f, Screen.height * 0.35f, Screen.width * 0.4f, Screen.height * 0.6f), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Buttons.gameType, "\n\nYOUR SCORE: "), Scoreboard.score), "\n\n"), topScoreText), "\n\nWAVES SURVIVED: "), wavesPassed), "Game Info");
+				GUI.Label(new Rect(Screen.width * 0.1f, Screen.height * 0.35f, Screen.width * 0.4f, Screen.height * 0.6f), Buttons.gameType + "\n\nYOUR SCORE: " + Scoreboard.score + "\n\n" + topScoreText + "\n\nWAVES SURVIVED: " + wavesPassed, "Game Info");
 				if (GUI.Button(new Rect(Screen.width * 0.62f, Screen.height * 0.575f, Screen.width * 0.25f, Screen.height * 0.1f), "RETRY", "Button Label"))
 				{
 					buttons.ResetGame();
@@ -318,7 +316,7 @@ public class HSController : MonoBehaviour
 			}
 			if (showingHighScores)
 			{
-				GUI.Label(new Rect((float)(Screen.width * 0), Screen.height * 0.07f, (float)(Screen.width * 1), Screen.height * 0.1f), RuntimeServices.op_Addition("TOP 10 - ", Buttons.gameType), "Heading");
+				GUI.Label(new Rect((float)(Screen.width * 0), Screen.height * 0.07f, (float)(Screen.width * 1), Screen.height * 0.1f), "TOP 10 - " + Buttons.gameType, "Heading");
 			}
 			if (showingHighScores == flag && !isConnectedToInternet)
 			{
@@ -329,7 +327,7 @@ public class HSController : MonoBehaviour
 			{
 				if (!submitting)
 				{
-					GUI.Label(new Rect(Screen.width * 0.1f, Screen.height * 0.91f, Screen.width * 0.35f, Screen.height * 0.09f), RuntimeServices.op_Addition("SCORE: ", Scoreboard.score));
+					GUI.Label(new Rect(Screen.width * 0.1f, Screen.height * 0.91f, Screen.width * 0.35f, Screen.height * 0.09f), "SCORE: " + Scoreboard.score);
 					GUI.Label(new Rect(Screen.width * 0.35f, Screen.height * 0.91f, Screen.width * 0.2f, Screen.height * 0.09f), "NAME:");
 					formName = GUI.TextField(new Rect(Screen.width * 0.48f, Screen.height * 0.91f, Screen.width * 0.27f, Screen.height * 0.07f), formName, 15);
 					formName = System.Text.RegularExpressions.Regex.Replace(formName, "[^a-zA-Z0-9]", string.Empty);
@@ -462,11 +460,11 @@ public class HSController : MonoBehaviour
 		localTopScore = PlayerPrefs.GetInt(scoreKey);
 		if (newTopScore)
 		{
-			topScoreText = RuntimeServices.op_Addition("YOUR NEW BEST : ", localTopScore.ToString());
+			topScoreText = "YOUR NEW BEST : " + localTopScore.ToString();
 		}
 		else
 		{
-			topScoreText = RuntimeServices.op_Addition("YOUR BEST : ", localTopScore.ToString());
+			topScoreText = "YOUR BEST : " + localTopScore.ToString();
 		}
 		newTopScore = false;
 	}
@@ -475,7 +473,7 @@ public class HSController : MonoBehaviour
 	{
 		string name = formName;
 		int score = Scoreboard.score;
-		string hash = md5functions.Md5Sum(RuntimeServices.op_Addition(RuntimeServices.op_Addition(name, score), secretKey));
+		string hash = md5functions.Md5Sum(name + score + secretKey);
 		string gameTypeForDB = null;
 		if (Buttons.gameType == "GAME A")
 		{
@@ -485,13 +483,13 @@ public class HSController : MonoBehaviour
 		{
 			gameTypeForDB = "B";
 		}
-		string stat_url = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(statUrl, "name="), WWW.EscapeURL(name)), "&score="), score), "&top="), localTopScore), "&waves="), wavesPassed), "&gametype="), gameTypeForDB), "&hash="), hash);
+		string stat_url = statUrl + "name=" + WWW.EscapeURL(name) + "&score=" + score + "&top=" + localTopScore + "&waves=" + wavesPassed + "&gametype=" + gameTypeForDB + "&hash=" + hash;
 		print(stat_url);
 		WWW hs_post = new WWW(stat_url);
 		yield return hs_post;
 		if (!string.IsNullOrEmpty(hs_post.error))
 		{
-			print(RuntimeServices.op_Addition("There was an error posting your stats:\n ", hs_post.error));
+			print("There was an error posting your stats:\n " + hs_post.error);
 		}
 		else
 		{
