@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.Networking;
@@ -125,39 +126,39 @@ public class HSController : MonoBehaviour
 		this.menuSkinButtonLabelTextSize = 24;
 	}
 
-	public virtual global::System.Collections.IEnumerator Start()
+	public virtual IEnumerator Start()
 	{
 		showingHighScores = false;
 		menuBGShowing = false;
 		Time.timeScale = 1f;
 		wavesPassed = 0;
 		screenPPIMultiplier = Screen.dpi / 217;
-		if (!(screenPPIMultiplier <= 0))
+		if (screenPPIMultiplier > 0)
 		{
-			menuSkin.label.fontSize = (int)((float)menuSkinLabelSize * screenPPIMultiplier);
-			menuSkin.customStyles[0].fontSize = (int)((float)menuSkinHeadingSize * screenPPIMultiplier);
-			menuSkin.customStyles[1].fontSize = (int)((float)menuSkinGameInfoSize * screenPPIMultiplier);
-			menuSkin.customStyles[2].fontSize = (int)((float)menuSkinTextAreaLabelSize * screenPPIMultiplier);
-			menuSkin.customStyles[3].fontSize = (int)((float)menuSkinRankTextSize * screenPPIMultiplier);
-			menuSkin.customStyles[5].fontSize = (int)((float)menuSkinButtonLabelTextSize * screenPPIMultiplier);
+			menuSkin.label.fontSize = (int)(menuSkinLabelSize * screenPPIMultiplier);
+			menuSkin.customStyles[0].fontSize = (int)(menuSkinHeadingSize * screenPPIMultiplier);
+			menuSkin.customStyles[1].fontSize = (int)(menuSkinGameInfoSize * screenPPIMultiplier);
+			menuSkin.customStyles[2].fontSize = (int)(menuSkinTextAreaLabelSize * screenPPIMultiplier);
+			menuSkin.customStyles[3].fontSize = (int)(menuSkinRankTextSize * screenPPIMultiplier);
+			menuSkin.customStyles[5].fontSize = (int)(menuSkinButtonLabelTextSize * screenPPIMultiplier);
 		}
 		else if (Screen.width < 480)
 		{
-			menuSkin.label.fontSize = (int)((float)menuSkinLabelSize * 0.75f);
-			menuSkin.customStyles[0].fontSize = (int)((float)menuSkinHeadingSize * 0.75f);
-			menuSkin.customStyles[1].fontSize = (int)((float)menuSkinGameInfoSize * 0.75f);
-			menuSkin.customStyles[2].fontSize = (int)((float)menuSkinTextAreaLabelSize * 0.75f);
-			menuSkin.customStyles[3].fontSize = (int)((float)menuSkinRankTextSize * 0.75f);
-			menuSkin.customStyles[5].fontSize = (int)((float)menuSkinButtonLabelTextSize * 0.75f);
+			menuSkin.label.fontSize = (int)(menuSkinLabelSize * 0.75f);
+			menuSkin.customStyles[0].fontSize = (int)(menuSkinHeadingSize * 0.75f);
+			menuSkin.customStyles[1].fontSize = (int)(menuSkinGameInfoSize * 0.75f);
+			menuSkin.customStyles[2].fontSize = (int)(menuSkinTextAreaLabelSize * 0.75f);
+			menuSkin.customStyles[3].fontSize = (int)(menuSkinRankTextSize * 0.75f);
+			menuSkin.customStyles[5].fontSize = (int)(menuSkinButtonLabelTextSize * 0.75f);
 		}
 		else if (Screen.width >= 1080)
 		{
-			menuSkin.label.fontSize = (int)((float)menuSkinLabelSize * 1.75f);
-			menuSkin.customStyles[0].fontSize = (int)((float)menuSkinHeadingSize * 1.75f);
-			menuSkin.customStyles[1].fontSize = (int)((float)menuSkinGameInfoSize * 1.75f);
-			menuSkin.customStyles[2].fontSize = (int)((float)menuSkinTextAreaLabelSize * 1.75f);
-			menuSkin.customStyles[3].fontSize = (int)((float)menuSkinRankTextSize * 1.75f);
-			menuSkin.customStyles[5].fontSize = (int)((float)menuSkinButtonLabelTextSize * 1.75f);
+			menuSkin.label.fontSize = (int)(menuSkinLabelSize * 1.75f);
+			menuSkin.customStyles[0].fontSize = (int)(menuSkinHeadingSize * 1.75f);
+			menuSkin.customStyles[1].fontSize = (int)(menuSkinGameInfoSize * 1.75f);
+			menuSkin.customStyles[2].fontSize = (int)(menuSkinTextAreaLabelSize * 1.75f);
+			menuSkin.customStyles[3].fontSize = (int)(menuSkinRankTextSize * 1.75f);
+			menuSkin.customStyles[5].fontSize = (int)(menuSkinButtonLabelTextSize * 1.75f);
 		}
 		else
 		{
@@ -176,7 +177,6 @@ public class HSController : MonoBehaviour
 		GetName();
 		isConnectedToInternet = false;
 		CheckInternetConnection();
-		yield break;
 	}
 
 	public static void CheckInternetConnection()
@@ -202,7 +202,7 @@ public class HSController : MonoBehaviour
 		PlayerPrefs.Save();
 	}
 
-	public virtual global::System.Collections.IEnumerator postScore(string name, int score)
+	public virtual IEnumerator postScore(string name, int score)
 	{
 		string hash = md5functions.Md5Sum(name + score + secretKey);
 		string highscore_url = addScoreUrl + "name=" + WWW.EscapeURL(name) + "&score=" + score + "&hash=" + hash;
@@ -221,10 +221,9 @@ public class HSController : MonoBehaviour
 			SetName();
 			StartCoroutine(getScores());
 		}
-		yield break;
 	}
 
-	public virtual global::System.Collections.IEnumerator getScores()
+	public virtual IEnumerator getScores()
 	{
 		serverHighScores = "Loading high scores";
 		WWW hs_get = new WWW(highscoreUrl);
@@ -243,10 +242,9 @@ public class HSController : MonoBehaviour
 		scoreRanking = "SUBMITTED, GETTING RANK";
 		yield return null;
 		StartCoroutine(getRank(formName));
-		yield break;
 	}
 
-	public virtual global::System.Collections.IEnumerator getRank(string name)
+	public virtual IEnumerator getRank(string name)
 	{
 		string rankscore_url = rankscoreUrl + "name=" + name;
 		WWW hs_get = new WWW(rankscore_url);
@@ -260,14 +258,12 @@ public class HSController : MonoBehaviour
 		{
 			scoreRanking = hs_get.text;
 		}
-		yield break;
 	}
 
 	public virtual void OnGUI()
 	{
-		bool flag = true;
 		GUI.skin = menuSkin;
-		if (Humans.gameOver == flag)
+		if (Humans.gameOver)
 		{
 			if (!menuBGShowing)
 			{
@@ -285,7 +281,7 @@ public class HSController : MonoBehaviour
 			}
 			if (!showingHighScores)
 			{
-				GUI.Label(new Rect((float)(Screen.width * 0), Screen.height * 0.07f, (float)(Screen.width * 1), Screen.height * 0.1f), "GAME OVER", "Heading");
+				GUI.Label(new Rect(Screen.width * 0, Screen.height * 0.07f, Screen.width * 1, Screen.height * 0.1f), "GAME OVER", "Heading");
 				GUI.Label(new Rect(Screen.width * 0.1f, Screen.height * 0.35f, Screen.width * 0.4f, Screen.height * 0.6f), Buttons.gameType + "\n\nYOUR SCORE: " + Scoreboard.score + "\n\n" + topScoreText + "\n\nWAVES SURVIVED: " + wavesPassed, "Game Info");
 				if (GUI.Button(new Rect(Screen.width * 0.62f, Screen.height * 0.575f, Screen.width * 0.25f, Screen.height * 0.1f), "RETRY", "Button Label"))
 				{
@@ -316,14 +312,14 @@ public class HSController : MonoBehaviour
 			}
 			if (showingHighScores)
 			{
-				GUI.Label(new Rect((float)(Screen.width * 0), Screen.height * 0.07f, (float)(Screen.width * 1), Screen.height * 0.1f), "TOP 10 - " + Buttons.gameType, "Heading");
+				GUI.Label(new Rect(Screen.width * 0, Screen.height * 0.07f, Screen.width * 1, Screen.height * 0.1f), "TOP 10 - " + Buttons.gameType, "Heading");
 			}
-			if (showingHighScores == flag && !isConnectedToInternet)
+			if (showingHighScores && !isConnectedToInternet)
 			{
-				GUI.Label(new Rect((float)0, Screen.height * 0.13f, Screen.width * 0.8f, Screen.height * 0.1f), " ");
+				GUI.Label(new Rect(0, Screen.height * 0.13f, Screen.width * 0.8f, Screen.height * 0.1f), " ");
 				GUI.Label(new Rect(Screen.width * 0.1f, Screen.height * 0.3f, Screen.width * 0.4f, Screen.height * 0.6f), "You aren't connected to the internet...\n\n Please check your connection,\n then hit the highscore button to try again", "Text Area Label");
 			}
-			if (showingHighScores == flag && !submitted && isConnectedToInternet)
+			if (showingHighScores && !submitted && isConnectedToInternet)
 			{
 				if (!submitting)
 				{
@@ -340,19 +336,19 @@ public class HSController : MonoBehaviour
 				}
 				else
 				{
-					GUI.Label(new Rect((float)(Screen.width * 0), Screen.height * 0.91f, (float)(Screen.width * 1), Screen.height * 0.1f), "PLEASE WAIT", "Rank Text");
+					GUI.Label(new Rect(Screen.width * 0, Screen.height * 0.91f, Screen.width * 1, Screen.height * 0.1f), "PLEASE WAIT", "Rank Text");
 				}
 				GUI.Label(new Rect(Screen.width * 0.1f, Screen.height * 0.3f, Screen.width * 0.4f, Screen.height * 0.6f), serverHighScores, "Text Area Label");
 			}
-			if (submitted == flag)
+			if (submitted)
 			{
-				GUI.Label(new Rect((float)(Screen.width * 0), Screen.height * 0.91f, (float)(Screen.width * 1), Screen.height * 0.1f), scoreRanking, "Rank Text");
+				GUI.Label(new Rect(Screen.width * 0, Screen.height * 0.91f, Screen.width * 1, Screen.height * 0.1f), scoreRanking, "Rank Text");
 				GUI.Label(new Rect(Screen.width * 0.1f, Screen.height * 0.3f, Screen.width * 0.4f, Screen.height * 0.6f), serverHighScores, "Text Area Label");
 			}
 		}
 		if (!Humans.gameOver && Buttons.isPaused)
 		{
-			GUI.Label(new Rect((float)(Screen.width * 0), Screen.height * 0.07f, (float)(Screen.width * 1), Screen.height * 0.1f), "PAUSED", "Heading");
+			GUI.Label(new Rect(Screen.width * 0, Screen.height * 0.07f, Screen.width * 1, Screen.height * 0.1f), "PAUSED", "Heading");
 			if (GUI.Button(new Rect(Screen.width * 0.2f, Screen.height * 0.355f, Screen.width * 0.2f, Screen.height * 0.1f), "LIKE US ON FACEBOOK", "Button Label"))
 			{
 				Application.OpenURL("https://www.facebook.com/samplearcadeteam");
@@ -419,7 +415,6 @@ public class HSController : MonoBehaviour
 		livesText.GetComponent<GUIText>().enabled = false;
 		scoreText.GetComponent<GUIText>().enabled = false;
 		menuBGShowing = true;
-		return;
 	}
 
 	public virtual void HideMenuBG()
@@ -430,7 +425,6 @@ public class HSController : MonoBehaviour
 		livesText.GetComponent<GUIText>().enabled = true;
 		scoreText.GetComponent<GUIText>().enabled = true;
 		menuBGShowing = false;
-		return;
 	}
 
 	public virtual void AddScore(int score)
@@ -469,7 +463,7 @@ public class HSController : MonoBehaviour
 		newTopScore = false;
 	}
 
-	public virtual global::System.Collections.IEnumerator UploadStats()
+	public virtual IEnumerator UploadStats()
 	{
 		string name = formName;
 		int score = Scoreboard.score;
@@ -495,10 +489,5 @@ public class HSController : MonoBehaviour
 		{
 			print("SUCCESS");
 		}
-		yield break;
-	}
-
-	public virtual void Main()
-	{
 	}
 }
