@@ -68,13 +68,9 @@ public class Buttons : MonoBehaviour {
 				// Do Nothing.
 			}
 			else	{
-				float temp_1;
-				temp_1 = zombieTransform.position.y + 1;
-				Vector3 temp_2;
-				temp_2 = zombieTransform.position;
-				temp_2.y = temp_1;
-				Vector3 temp_3;
-				zombieTransform.position = temp_3 = temp_2;
+				Vector3 position = zombieTransform.position;
+				position.y += 1;
+				zombieTransform.position = position;
 			}
 		}
 		if(Input.GetKeyUp(KeyCode.DownArrow))	{
@@ -82,17 +78,13 @@ public class Buttons : MonoBehaviour {
 				// Do Nothing.
 			}
 			else	{
-				float temp_4;
-				temp_4 = zombieTransform.position.y - 1;
-				Vector3 temp_5;
-				temp_5 = zombieTransform.position;
-				temp_5.y = temp_4;
-				Vector3 temp_6;
-				zombieTransform.position = temp_6 = temp_5;
+				Vector3 position = zombieTransform.position;
+				position.y -= 1;
+				zombieTransform.position = position;
 			}
 		}
-		// Time.timeScale = 0 freezes time-scaled movement; no code shown here sets it back, so
-		// leaving the pause is handled elsewhere.
+		// Time.timeScale = 0 freezes time-scaled movement until HSController's CONTINUE sets it
+		// back.
 		if(Input.GetKeyUp(KeyCode.Menu) && !Humans.gameOver) {
 			Time.timeScale = 0;
 			isPaused = true;
@@ -128,13 +120,9 @@ public class Buttons : MonoBehaviour {
 					// Do Nothing.
 				}
 				else	{
-					float temp_13;
-					temp_13 = zombieTransform.position.y - 1;
-					Vector3 temp_14;
-					temp_14 = zombieTransform.position;
-					temp_14.y = temp_13;
-					Vector3 temp_15;
-					zombieTransform.position = temp_15 = temp_14;
+					Vector3 position = zombieTransform.position;
+					position.y -= 1;
+					zombieTransform.position = position;
 				}
 			}
 			if(GUI.Button(new Rect(Screen.width*0.865f, Screen.height*0.5f, Screen.width*0.125f, Screen.width*0.125f), btnUp, "label")) {
@@ -142,13 +130,9 @@ public class Buttons : MonoBehaviour {
 					// Do Nothing.
 				}
 				else	{
-					float temp_16;
-					temp_16 = zombieTransform.position.y + 1;
-					Vector3 temp_17;
-					temp_17 = zombieTransform.position;
-					temp_17.y = temp_16;
-					Vector3 temp_18;
-					zombieTransform.position = temp_18 = temp_17;
+					Vector3 position = zombieTransform.position;
+					position.y += 1;
+					zombieTransform.position = position;
 				}
 			}
 			GUI.Label(new Rect(Screen.width*0.25f, Screen.height*0.755f, Screen.width*0.05f, Screen.width*0.05f), textureACL);
