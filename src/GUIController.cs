@@ -92,7 +92,7 @@ public class GUIController : MonoBehaviour
 		shotHumans = 0;
 		
 		screenPPIMultiplier = Screen.dpi / 217;
-		if(screenPPIMultiplier > 0 == true)
+		if(screenPPIMultiplier > 0)
 		{
 			menuSkin.label.fontSize = (int)(menuSkinLabelSize * screenPPIMultiplier);
 			menuSkin.customStyles[0].fontSize = (int)(menuSkinHeadingSize * screenPPIMultiplier);

@@ -155,8 +155,7 @@ public class Human : MonoBehaviour
 				AudioSource.PlayClipAtPoint(gotShot, transform.position);
 
 
-				Transform shotParticle = null;
-				shotParticle = Instantiate(bloodParticles, transform.position, transform.rotation);
+				Transform shotParticle = Instantiate(bloodParticles, transform.position, transform.rotation);
 				Destroy(shotParticle.gameObject, 1);
 
 				

@@ -54,8 +54,8 @@ public class PowerUpController : MonoBehaviour
 	public Texture2D fireManGUI;
 	public Texture2D policeManGUI;
 
-	private float runerCountDuration;
-	private float runerCountStartTime;
+	private float runnerCountDuration;
+	private float runnerCountStartTime;
 	private int runnerCount;
 
 
@@ -75,7 +75,7 @@ public class PowerUpController : MonoBehaviour
 
 		tooSoonForPowerUp = false;
 
-		runerCountDuration = 15;
+		runnerCountDuration = 15;
 		runnerCount = 15;
 
 		//Find Zombie model
@@ -124,14 +124,14 @@ public class PowerUpController : MonoBehaviour
 		// Must stay paired with the -6 in removeRunnerPowerUp, or speed drifts with each runner.
 		TouchControl.speed += 6;
 
-		runerCountStartTime = Time.time;
+		runnerCountStartTime = Time.time;
 		// Ticks runnerCount once a second for the HUD; removal is timed separately by the Invoke
 		// below.
 		InvokeRepeating("RunnerCountdown", 1, 1);
 
 		// If a new power-up clears this one early, this call later finds the flag false and does
 		// nothing.
-		Invoke("removeRunnerPowerUp", 15);
+		Invoke("removeRunnerPowerUp", runnerCountDuration);
 
 	}
 
@@ -173,8 +173,7 @@ public class PowerUpController : MonoBehaviour
 
 			AudioSource.PlayClipAtPoint(gunFire, transform.position);
 
-			Transform projectile = null;
-			projectile = Instantiate(policemanPowerUpProjectile, zombieHolder.transform.position, transform.rotation);
+			Transform projectile = Instantiate(policemanPowerUpProjectile, zombieHolder.transform.position, transform.rotation);
 			// Force along negative x sends the shot toward the left screen edge, where
 			// PoliceProjectile removes it.
 			projectile.GetComponent<Rigidbody>().AddForce(transform.right * ( -2000 ));
@@ -187,7 +186,7 @@ public class PowerUpController : MonoBehaviour
 	public virtual void RunnerCountdown()
 	{
 
-		if (( runerCountStartTime + runerCountDuration ) <= Time.time)
+		if (( runnerCountStartTime + runnerCountDuration ) <= Time.time)
 		{
 			// Stops the countdown alone; a pending removeRunnerPowerUp or allowPowerups still runs.
 			CancelInvoke("RunnerCountdown");
@@ -240,19 +239,15 @@ public class PowerUpController : MonoBehaviour
 		{
 			AudioSource.PlayClipAtPoint(bloodSplat, transform.position);
 
-			Transform blood = null;
-			blood = Instantiate(bloodParticles, zombieHolder.transform.position, transform.rotation);
+			Transform blood = Instantiate(bloodParticles, zombieHolder.transform.position, transform.rotation);
 
 			// Moves the blood 2.3 up from the zombie holder and to z -9.5 so it shows in front of
 			// the model.
-			float z = blood.position.y + 2.3f;
+			blood.position =
+			new Vector3(blood.position.x, blood.position.y + 2.3f, blood.position.z);
 
 			blood.position =
-			new Vector3(blood.position.x, z, blood.position.z);
-
-			float y = -9.5f;
-			blood.position =
-			new Vector3(blood.position.x, blood.position.y, y);
+			new Vector3(blood.position.x, blood.position.y, -9.5f);
 
 			Destroy(blood.gameObject, 1);
 		}
@@ -260,19 +255,14 @@ public class PowerUpController : MonoBehaviour
 
 		AudioSource.PlayClipAtPoint(ripping, transform.position);
 
-		Transform fabric = null;
-		fabric = Instantiate(fabricParticles, zombieHolder.transform.position, transform.rotation);
+		Transform fabric = Instantiate(fabricParticles, zombieHolder.transform.position, transform.rotation);
 
 		// Fabric sits 2.8 above the holder at z -10, in front of the blood at -9.5.
-		float x = fabric.position.y + 2.8f;
+		fabric.position =
+				new Vector3(fabric.position.x, fabric.position.y + 2.8f, fabric.position.z);
 
 		fabric.position =
-				new Vector3(fabric.position.x, x, fabric.position.z);
-
-		int tts = -10;
-
-		fabric.position =
-				new Vector3(fabric.position.x, fabric.position.y, tts);
+				new Vector3(fabric.position.x, fabric.position.y, -10);
 
 		Destroy(fabric.gameObject, 1);
 
