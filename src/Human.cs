@@ -56,9 +56,8 @@ public class Human : MonoBehaviour
 		zombieHolder = GameObject.Find("ZombieHolder");
 		zombie = GameObject.Find("ZombieHolder/Zombie");
 
-		// Range(0, 4) on ints returns 0 to 3, one per death animation in playDeathAnimation; the
-		// Floor is a no-op.
-		animChoice = (int)(Mathf.Floor(UnityEngine.Random.Range(0, 4)));
+		// Range(0, 4) on ints returns 0 to 3, one per death animation in playDeathAnimation.
+		animChoice = UnityEngine.Random.Range(0, 4);
 	}
 
 

@@ -97,14 +97,6 @@ namespace UnityEngine
 
 	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
 
-	public static class Mathf
-	{
-		public static float Floor(float f)
-		{
-			return (float)System.Math.Floor(f);
-		}
-	}
-
 	public static class Random
 	{
 		static System.Random generator = new System.Random();
